@@ -1,0 +1,10 @@
+using System;
+
+namespace ElmeTro.PLODBC
+{
+    public class OdbcException : Exception
+    {
+        public OdbcException(string message) : base(message)
+        {}
+    }
+}
