@@ -1,6 +1,5 @@
 using ElmeTro.PL;
 using ElmeTro.PL.Enumerators;
-using ElmeTro.PL.PQException;
 using ElmeTro.PLODBC.OdbcInterop;
 
 namespace ElmeTro.PLODBC

@@ -116,7 +116,7 @@ namespace ElmeTro.PLODBC
 
         protected override Database newDbObject()
         {
-            return new OdbcDatabase();
+            return new OdbcSchema();
         }
 
         public override IList<Database> SchemaList

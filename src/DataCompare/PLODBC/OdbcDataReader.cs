@@ -249,7 +249,7 @@ namespace ElmeTro.PLODBC
                 {
                     //Set for the actual rows fetched
                     OdbcAPI.SQLSetStmtAttrW(stmtHandle,
-                       OdbcAPI.StatementAttrEnum.SQL_ATTR_ROWS_FETCHED_PTR, _rowSizeBuffer, 0);
+                       (int)OdbcAPI.STATEMENT_ATTRIBUTES.SQL_ATTR_ROWS_FETCHED_PTR, _rowSizeBuffer, 0);
                 }
             }
             catch (Exception) { }

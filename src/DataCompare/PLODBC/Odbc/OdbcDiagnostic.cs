@@ -21,7 +21,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			short bufferLength = 5000;
 			Int32 nativeError = 0;
 			Int16 textLength = 0;
-            Int32 rowNumber = 1;
+            Int16 rowNumber = 1;
 
 			OdbcAPI.RETURNCODE rc = OdbcAPI.RETURNCODE.INVALID_HANDLE;
 			rc = OdbcAPI.SQLGetDiagRecW(handle.HandleType, handle, rowNumber, szState, out nativeError, szMessageBuffer, bufferLength, out textLength);

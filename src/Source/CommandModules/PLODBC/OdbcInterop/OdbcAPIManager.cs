@@ -87,7 +87,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			{
 				const int kAttributesSize = kStringBufferSize;
 				rc = OdbcAPI.SQLDriversW(GetEnvironmentHandle(),
-							  OdbcAPI.FETCHORIENTATION.SQL_FETCH_NEXT,
+							  OdbcAPI.SQL_FETCH_NEXT,
 										 driverDescription, kStringBufferSize, ref SQLFetch,
 										 driverAttributes, kAttributesSize, ref SQLFetch2);
 				string attributes = Encoding.Default.GetString(driverAttributes, 0, SQLFetch2);
@@ -205,7 +205,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			if (_envHandle == null || _envHandle.IsInvalid)
 			{
 				_envHandle = CreateEnvironmentHandle();
-				OdbcAPI.SQLSetEnvAttr(_envHandle, OdbcAPI.ENV_ATTRIBUTES.SQL_ATTR_ODBC_VERSION, new IntPtr(kOdbcVersion3), 0);
+				OdbcAPI.SQLSetEnvAttr(_envHandle, OdbcAPI.SQL_ATTR_ODBC_VERSION, new IntPtr(kOdbcVersion3), 0);
 			}
 			return _envHandle;
 		}
@@ -273,7 +273,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			short connectionStringOutLength;
 
 			OdbcAPI.RETURNCODE rc = OdbcAPI.SQLDriverConnectW(connectionHandle, parentWindowHandle, connectionStringIn,
-								OdbcAPI.NullTerminatedString, connectionStringOut, kMaxConnectionStringSize,
+								OdbcAPI.SQL_NTS, connectionStringOut, kMaxConnectionStringSize,
 								out connectionStringOutLength, completionMode);
 			return (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
 		}
