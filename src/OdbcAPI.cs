@@ -795,7 +795,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
             SQL_TYPE_MIN = (short)SQL_DATA_TYPES.SQL_BIT,
             SQL_TYPE_MAX = (short)SQL_DATA_TYPES.SQL_VARCHAR,
             SQL_C_VARBOOKMARK = SQL_C_BINARY,
-            SQL_C_WCHAR = SQL_C_CHAR + SQL_SIGNED_OFFSET
+            SQL_C_WCHAR = (short)SQL_DATA_TYPES.SQL_WCHAR
         }
 
         public enum SQL_DATA_TYPES : short
