@@ -28,3 +28,4 @@ mysql -e "CREATE DATABASE IF NOT EXISTS plodbc;
   CREATE USER IF NOT EXISTS 'plodbc'@'localhost' IDENTIFIED BY 'plodbc';
   CREATE USER IF NOT EXISTS 'plodbc'@'127.0.0.1' IDENTIFIED BY 'plodbc';
   GRANT ALL ON *.* TO 'plodbc'@'localhost'; GRANT ALL ON *.* TO 'plodbc'@'127.0.0.1';"
+

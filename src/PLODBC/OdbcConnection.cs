@@ -296,7 +296,7 @@ namespace ElmeTro.PLODBC
 
 	        DataTable dt = null;
         
-	        if (Connection == null)
+	        if (!Connected)
 		        Connect();
 
             lock (schemaListLock)
@@ -413,7 +413,7 @@ namespace ElmeTro.PLODBC
 
         public override void ExecuteNonQuery(string sCommand, IDbTransaction tran)
         {
-            if (Connection == null || Connection.State != ConnectionState.Open)
+            if (!Connected)
                 Connect();
 
             using (OdbcHandle hstmt = OdbcAPIManager.CreateStatementHandle(m_connectionHandle))
@@ -449,7 +449,7 @@ namespace ElmeTro.PLODBC
         /// <returns></returns>
         public override DataTable ExecuteQuery(string sQuery, SortedList slParameters)
         {
-            if (Connection == null || Connection.State != ConnectionState.Open)
+            if (!Connected)
                 Connect();
 
             using (OdbcHandle hstmt = OdbcAPIManager.CreateStatementHandle(m_connectionHandle))
