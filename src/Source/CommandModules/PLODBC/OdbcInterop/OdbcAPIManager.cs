@@ -90,7 +90,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 							  OdbcAPI.SQL_FETCH_NEXT,
 										 driverDescription, kStringBufferSize, ref SQLFetch,
 										 driverAttributes, kAttributesSize, ref SQLFetch2);
-				string attributes = Encoding.Default.GetString(driverAttributes, 0, SQLFetch2);
+				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, SQLFetch2 * 2);
 				if ((short)rc == 0 || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 				{
 					result.Rows.Add(new object[] { driverDescription, attributes });
