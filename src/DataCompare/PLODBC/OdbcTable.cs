@@ -40,7 +40,7 @@ namespace ElmeTro.PLODBC
                     StringBuilder sCreate = new StringBuilder();
                     sCreate.Append("ALTER TABLE " + Parent.NameQuoted + "." + NameQuoted);
                     sCreate.Append(" CREATE INDEX " + idx.NameQuoted);
-                    sCreate.Append("PRIMARY KEY ON " + NameQuoted);
+                    sCreate.Append(" PRIMARY KEY ON " + NameQuoted);
                     sCreate.Append("(");
                     bool commaFlag = false;
                     foreach (OdbcColumn col in idx.Columns)
@@ -123,7 +123,7 @@ namespace ElmeTro.PLODBC
                     StringBuilder sCreate = new StringBuilder();
                     sCreate.Append("ALTER TABLE " + Parent.NameQuoted + "." + NameQuoted);
                     sCreate.Append(" CREATE INDEX " + idx.NameQuoted);
-                    sCreate.Append("FOREIGN KEY ON " + NameQuoted);
+                    sCreate.Append(" FOREIGN KEY ON " + NameQuoted);
                     sCreate.Append("(");
                     bool commaFlag = false;
                     foreach (OdbcColumn col in idx.Columns)
