@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Linq;
 using ElmeTro.PL;
 using ElmeTro.PL.Enumerators;
@@ -63,7 +65,7 @@ namespace ElmeTro.PLODBC.Tests
         }
 
         [Fact]
-        public void QuoteUsesDoubleQuotesOnPostgreSQLAndTheBareNameOnMariaDB()
+        public void QuoteAndTheDummyTransactionOnPostgreSQLAndMariaDB()
         {
             ServerODBC pg = Servers.Create(Servers.PostgreSQL);
             pg.Connection.Connect();
@@ -76,6 +78,14 @@ namespace ElmeTro.PLODBC.Tests
             Assert.Equal("items", maria.Quote("items"));
             Assert.True(maria.HasDatabaseConcept);
             Assert.Equal(ServerType.ODBC, maria.ServerType);
+
+            maria.Connection.ExecuteNonQuery("create table if not exists server_kept (id int)");
+            IDbTransaction transaction = maria.BeginTransaction();
+            maria.Connection.ExecuteNonQuery("insert into server_kept values (1)", transaction);
+            transaction.Rollback();
+            Assert.Equal(IsolationLevel.Unspecified, transaction.IsolationLevel);
+            Assert.Equal(1L, Convert.ToInt64(maria.Connection.CreateDbCommand("select count(*) from server_kept where id = 1", null).ExecuteScalar()));
+            maria.Connection.ExecuteNonQuery("drop table server_kept");
             maria.Connection.Disconnect();
         }
 
