@@ -54,11 +54,6 @@ namespace ElmeTro.PL
             get { return m_server; }
         }
 
-        public override SQLObject ItemType
-        {
-            get { return SQLObject.Schema; }
-        }
-
         /// <summary>
         /// A database object of the same server for each schema name that the connection lists.
         /// </summary>
@@ -153,17 +148,15 @@ namespace ElmeTro.PL
         {
             ScriptKeeper names = new ScriptKeeper();
             ScriptKeeper data = new ScriptKeeper();
+            string separator = string.Empty;
             for (int i = 0; i < Columns.Count; i++)
             {
                 if (!ShouldIncludeColumnIntoInsert(options, Columns[i]))
                     continue;
-                if (names.ToString().Length > 0)
-                {
-                    names.Write(", ");
-                    data.Write(", ");
-                }
-                names.Write(Columns[i].NameQuoted);
+                names.Write(separator + Columns[i].NameQuoted);
+                data.Write(separator);
                 ConvertDataToSQLString(ValueOf(values[i]), Columns[i], data);
+                separator = ", ";
             }
             return "INSERT INTO " + QualifiedName + " (" + names + ") VALUES (" + data + ")" + StatementDelimiter;
         }
