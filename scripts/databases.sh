@@ -29,7 +29,6 @@ mysql -e "CREATE DATABASE IF NOT EXISTS plodbc;
   CREATE USER IF NOT EXISTS 'plodbc'@'127.0.0.1' IDENTIFIED BY 'plodbc';
   GRANT ALL ON *.* TO 'plodbc'@'localhost'; GRANT ALL ON *.* TO 'plodbc'@'127.0.0.1';"
 
-
 # The stand-in setup library (stubs/odbc-setup) and a driver entry that uses it with the PostgreSQL Unicode driver.
 gcc -shared -fPIC -Wall -o /usr/local/lib/libplodbcsetup.so "$here/stubs/odbc-setup/plodbcsetup.c" -lodbcinst
 printf '[PLODBC PostgreSQL]\nDescription=PostgreSQL Unicode with the PLODBC setup stand-in\nDriver=psqlodbcw.so\nSetup=/usr/local/lib/libplodbcsetup.so\n' |
