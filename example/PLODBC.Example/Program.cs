@@ -33,7 +33,14 @@ namespace ElmeTro.PLODBC.Example
             Console.WriteLine("Databases: " + string.Join(", ", connection.GetDBsList()));
             Console.WriteLine("Selected: " + server.SelectedDatabase.Name);
 
-            using (DbDataReader reader = connection.CreateDbCommand(args[2], null).ExecuteReader())
+            DbDataReader reader = connection.CreateDbCommand(args[2], null).ExecuteReader();
+            if (reader == null)
+            {
+                Console.Error.WriteLine("Query failed: " + args[2]);
+                connection.Disconnect();
+                return 1;
+            }
+            using (reader)
             {
                 object[] values = new object[reader.FieldCount];
                 while (reader.Read())
