@@ -1306,7 +1306,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
         static internal extern OdbcAPI.RETURNCODE SQLDriversW(OdbcHandle EnvironmentHandle, short Direction, StringBuilder DriverDesc, short DriverDescMaxLength, ref short DriverDescLength, Byte[] DriverAttributes, short DriverAttributesMaxLength, ref short DriverAttributesLength);
 
         [DllImport("odbc32.dll", EntryPoint="SQLRowCount", CharSet = CharSet.Unicode)]
-        static internal extern OdbcAPI.RETURNCODE SQLRowCount(OdbcHandle StatementHandle, ref int RowCount);
+        static internal extern OdbcAPI.RETURNCODE SQLRowCount(OdbcHandle StatementHandle, ref IntPtr RowCount);
 
         [DllImport("odbc32.dll", EntryPoint="SQLNumResultCols", CharSet = CharSet.Unicode)]
         static internal extern OdbcAPI.RETURNCODE SQLNumResultCols(OdbcHandle StatementHandle, out Int16 ResultColumns);
@@ -1330,10 +1330,10 @@ namespace ElmeTro.PLODBC.OdbcInterop
         static internal extern OdbcAPI.RETURNCODE SQLSetPos(OdbcHandle hstmt, UInt32 irow, UInt16 fOption, UInt16 fLock);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLDescribeColW", CharSet = CharSet.Unicode)]
-        static internal extern OdbcAPI.RETURNCODE SQLDescribeColW(OdbcHandle StatementHandle, Int16 ColumnNumber, StringBuilder ColumnName, Int16 BufferLength, out Int16 NameLengthPtr, out OdbcAPI.SQL_DATA_TYPES DataTypePtr, out Int32 ColumnSizePtr, out Int16 DecimalDigitsPtr, out Int16 NullablePtr);
+        static internal extern OdbcAPI.RETURNCODE SQLDescribeColW(OdbcHandle StatementHandle, Int16 ColumnNumber, StringBuilder ColumnName, Int16 BufferLength, out Int16 NameLengthPtr, out OdbcAPI.SQL_DATA_TYPES DataTypePtr, out UIntPtr ColumnSizePtr, out Int16 DecimalDigitsPtr, out Int16 NullablePtr);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLColAttributeW", CharSet = CharSet.Unicode)]
-        static internal extern OdbcAPI.RETURNCODE SQLColAttributeW(OdbcHandle StatementHandle, Int16 ColumnNumber, Int16 FeildIdentifier, StringBuilder charData, Int16 BufferLength, out Int32 charDataLength, out Int32 NumericData);
+        static internal extern OdbcAPI.RETURNCODE SQLColAttributeW(OdbcHandle StatementHandle, Int16 ColumnNumber, Int16 FeildIdentifier, StringBuilder charData, Int16 BufferLength, out Int16 charDataLength, out IntPtr NumericData);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLFetch", CharSet = CharSet.Unicode)]
         static internal extern OdbcAPI.RETURNCODE SQLFetch(OdbcHandle StatementHandle);

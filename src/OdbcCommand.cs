@@ -77,7 +77,7 @@ namespace ElmeTro.PLODBC
 					StringBuilder columnName = new StringBuilder(1000);
 					short nameLength;
 					OdbcAPI.SQL_DATA_TYPES dataType;
-					int columnSize;
+					UIntPtr columnSize;
 					short decimalDigits;
 					short isSQL_NULLABLE;
 					OdbcAPI.RETURNCODE rc = OdbcAPI.SQLDescribeColW(statementHandle, columnIndex, columnName, 1000,
@@ -113,7 +113,7 @@ namespace ElmeTro.PLODBC
 							}
 						}
 
-						UnManagedColumnDescriptor cd = columns.Add(this.m_connection, statementHandle, columnIndex, columnName.ToString(), dataType, columnSize, decimalDigits, isSQL_NULLABLE, hasVariableWidthColumns, 1);
+						UnManagedColumnDescriptor cd = columns.Add(this.m_connection, statementHandle, columnIndex, columnName.ToString(), dataType, (int)columnSize.ToUInt64(), decimalDigits, isSQL_NULLABLE, hasVariableWidthColumns, 1);
 						cd.BindColumn(statementHandle);
 						this._allColumnsBound = this._allColumnsBound && cd.CanBind;
 					}
@@ -137,11 +137,13 @@ namespace ElmeTro.PLODBC
 					{
 						rc = OdbcAPI.SQLExecDirectW(this.dataReaderStmt, this.CommandText, OdbcAPI.SQL_NTS);
 					}
-					OdbcDiagnostic.PrintDiagnosticInformation(this.dataReaderStmt, rc);
+					if (rc != OdbcAPI.RETURNCODE.SUCCESS && rc != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO && rc != OdbcAPI.RETURNCODE.NO_DATA)
+						throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(this.dataReaderStmt, rc));
 				}
 				catch (OdbcException)
 				{
 					this.dataReaderStmt.Dispose();
+					throw;
 				}
 
 				if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO || rc == OdbcAPI.RETURNCODE.NO_DATA)
@@ -188,9 +190,10 @@ namespace ElmeTro.PLODBC
 		{
 			this.m_cancelExcecute = true;
 			OdbcAPI.RETURNCODE rc;
-			if (this.m_connection.StatementHandle != null && !this.m_connection.StatementHandle.IsClosed && !this.m_connection.StatementHandle.IsInvalid)
+			OdbcHandle statementHandle = (this.dataReaderStmt != null && !this.dataReaderStmt.IsClosed) ? this.dataReaderStmt : this.m_connection.StatementHandle;
+			if (statementHandle != null && !statementHandle.IsClosed && !statementHandle.IsInvalid)
 			{
-				rc = OdbcAPI.SQLCancel(this.m_connection.StatementHandle);
+				rc = OdbcAPI.SQLCancel(statementHandle);
 				if ((rc != OdbcAPI.RETURNCODE.SUCCESS) && (rc != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
 				{
 					OdbcDiagnostic.PrintDiagnosticInformation(this.m_connection.ConnectionHandle, rc);

@@ -33,10 +33,14 @@ namespace ElmeTro.PLODBC.Example
             Console.WriteLine("Databases: " + string.Join(", ", connection.GetDBsList()));
             Console.WriteLine("Selected: " + server.SelectedDatabase.Name);
 
-            DbDataReader reader = connection.CreateDbCommand(args[2], null).ExecuteReader();
-            if (reader == null)
+            DbDataReader reader;
+            try
             {
-                Console.Error.WriteLine("Query failed: " + args[2]);
+                reader = connection.CreateDbCommand(args[2], null).ExecuteReader();
+            }
+            catch (OdbcException e)
+            {
+                Console.Error.WriteLine("Query failed: " + args[2] + ": " + e.Message.Replace('\n', ' '));
                 connection.Disconnect();
                 return 1;
             }

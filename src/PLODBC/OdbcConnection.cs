@@ -428,7 +428,7 @@ namespace ElmeTro.PLODBC
                     if (!hstmt.IsInvalid && !hstmt.IsClosed)
                         retcode = OdbcAPI.SQLExecDirectW(hstmt, sCommand, -3);
 
-                    if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
+                    if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO) && (retcode != OdbcAPI.RETURNCODE.NO_DATA))
                         throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(hstmt, retcode));
 
                 }
@@ -466,6 +466,8 @@ namespace ElmeTro.PLODBC
                     {
                         return OdbcAPIManager.ObtainResultSet(this, hstmt, "ResultSet", null);
                     }
+                    else if (retcode != OdbcAPI.RETURNCODE.NO_DATA)
+                        throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(hstmt, retcode));
                 }
                 finally
                 {

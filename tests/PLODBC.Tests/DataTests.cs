@@ -27,13 +27,14 @@ namespace ElmeTro.PLODBC.Tests
                 Assert.Equal(expected.Length, reader.FieldCount);
                 Assert.True(reader.Read());
                 for (int i = 0; i < expected.Length; i++)
-                    Assert.Equal(expected[i], reader.GetValue(i));
+                    Assert.Equal(expected[i], reader[i]);
                 Assert.True(reader.Read());
                 object[] values = new object[reader.FieldCount];
                 reader.GetValues(values);
                 Assert.Equal(2, values[0]);
                 for (int i = 1; i < expected.Length; i++)
                     Assert.Equal(DBNull.Value, values[i]);
+                Assert.False(reader.Read());
                 Assert.False(reader.Read());
             }
             Assert.Equal(2L, Convert.ToInt64(connection.CreateDbCommand("select count(*) from readings", null).ExecuteScalar()));
@@ -68,6 +69,10 @@ namespace ElmeTro.PLODBC.Tests
             Assert.Equal(new object[] { 1, (short)7, "apple" }, table.Rows[0].ItemArray);
             Assert.Equal(new object[] { 2, DBNull.Value, DBNull.Value }, table.Rows[1].ItemArray);
             Assert.Equal(2, table.Rows.Count);
+            Assert.Equal(new object[] { 1, 1 }, connection.ExecuteQuery("select id, id from readings where id = 1", null).Rows[0].ItemArray);
+            Assert.Contains("no_such_table", Assert.Throws<OdbcException>(() => connection.ExecuteQuery("select * from no_such_table", null)).Message);
+            connection.ExecuteNonQuery("delete from readings where id = 99");
+            Assert.Null(connection.ExecuteQuery("delete from readings where id = 99", null));
             connection.Disconnect();
         }
 
@@ -93,22 +98,26 @@ namespace ElmeTro.PLODBC.Tests
 
             OdbcException error = Assert.Throws<OdbcException>(() => connection.ExecuteNonQuery("select * from no_such_table"));
             Assert.Contains("no_such_table' doesn't exist", error.Message);
+            error = Assert.Throws<OdbcException>(() => connection.CreateDbCommand("select * from no_such_table", null).ExecuteReader());
+            Assert.Contains("no_such_table' doesn't exist", error.Message);
             Assert.True(server.IsSpecificSqlException(error));
             Assert.False(server.IsSpecificSqlException(new InvalidOperationException()));
             connection.Disconnect();
         }
 
-        [Fact]
-        public void CancelEndsARunningStatement()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CancelEndsARunningStatement(bool throughReader)
         {
             OdbcConnection connection = Servers.Create(Servers.PostgreSQL).Odbc();
             connection.Connect();
-            DbCommand command = connection.CreateDbCommand("select 1", null);
+            DbCommand command = connection.CreateDbCommand("select pg_sleep(20)", null);
             Exception error = null;
             DateTime start = DateTime.UtcNow;
             Thread worker = new Thread(() =>
             {
-                try { connection.ExecuteNonQuery("select pg_sleep(20)"); }
+                try { if (throughReader) command.ExecuteReader(); else connection.ExecuteNonQuery(command.CommandText); }
                 catch (Exception e) { error = e; }
             });
             worker.Start();

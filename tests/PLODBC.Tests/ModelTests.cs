@@ -43,8 +43,8 @@ namespace ElmeTro.PLODBC.Tests
             string nl = Environment.NewLine;
 
             Assert.Equal(new[] { "ALTER TABLE plodbc.items CREATE INDEX pk_items PRIMARY KEY ON items(id, code);" + nl }, table.ScriptCreatePrimaryKeyIndexes());
-            Assert.Equal(new[] { "DROP INDEX fk_owner ON plodbc.items;" + nl, "DROP INDEX ux_code ON plodbc.items;" + nl }, table.ScriptDropPrimaryKeyIndexes());
-            Assert.Equal(new[] { "DROP INDEX pk_items ON plodbc.items;" + nl, "DROP INDEX ux_code ON plodbc.items;" + nl }, table.ScriptDisableForeignKeys());
+            Assert.Equal(new[] { "DROP INDEX pk_items ON plodbc.items;" + nl }, table.ScriptDropPrimaryKeyIndexes());
+            Assert.Equal(new[] { "DROP INDEX fk_owner ON plodbc.items;" + nl }, table.ScriptDisableForeignKeys());
             Assert.Equal(new[] { "ALTER TABLE plodbc.items CREATE INDEX fk_owner FOREIGN KEY ON items(owner_id);" + nl }, table.ScriptEnableForeignKeys());
             server.Connection.Disconnect();
         }

@@ -35,7 +35,7 @@ namespace ElmeTro.PLODBC
             _statementHandle = stmtHandle;
             _columnData = columnData;
             _rowSize = rowSize;
-            _rowSizeBuffer = Marshal.AllocHGlobal(sizeof(ushort));
+            _rowSizeBuffer = Marshal.AllocHGlobal(IntPtr.Size);
         }
         public override void Close()
         {
@@ -214,6 +214,7 @@ namespace ElmeTro.PLODBC
                     catch (Exception)
                     {
                         Close(); 
+                        throw;
                     }
 
                     if (returnCode == OdbcAPI.RETURNCODE.SUCCESS || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
@@ -228,7 +229,7 @@ namespace ElmeTro.PLODBC
                 }
                 else
                 {
-                    Free();
+                    Close();
                     return false;
                 }
             }
@@ -291,8 +292,7 @@ namespace ElmeTro.PLODBC
         {
             get
             {
-                DataRow dr = m_data.Rows[m_currentIndex];
-                return dr.ItemArray[ordinal];
+                return GetValue(ordinal);
             }
         }
         //

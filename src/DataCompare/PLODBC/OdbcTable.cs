@@ -62,7 +62,7 @@ namespace ElmeTro.PLODBC
         }
 
         /// <summary>
-        /// Drop indexes other than the Primary Key Index
+        /// Drop the Primary Key Indexes
         /// </summary>
         /// <returns>List of Scripts.</returns>
         public override List<string> ScriptDropPrimaryKeyIndexes()
@@ -70,7 +70,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType != 1)
+                if (idx.IndexType == 1)
                 {
                     StringBuilder sDrop = new StringBuilder();
 
@@ -86,7 +86,7 @@ namespace ElmeTro.PLODBC
         }
 
         /// <summary>
-        /// Drops the indexes other than the foreign key indexes.
+        /// Drops the foreign key indexes.
         /// </summary>
         /// <returns>List of Scripts.</returns>
         public override List<string> ScriptDisableForeignKeys()
@@ -94,7 +94,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType != 2)
+                if (idx.IndexType == 2)
                 {
                     StringBuilder sDrop = new StringBuilder();
 

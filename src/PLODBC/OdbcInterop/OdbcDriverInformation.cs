@@ -40,7 +40,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
         public OdbcAPI.INTERFACE_CONFORMANCE InterfaceConformance { get { return (OdbcAPI.INTERFACE_CONFORMANCE)OdbcAPIManager.GetUInt32Data(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_ODBC_INTERFACE_CONFORMANCE); } }
         public string ODBCVersion { get { return OdbcAPIManager.GetStringData(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_ODBC_VER); } }
 
-        public OdbcAPI.PARAM_ARRAY_ROW_COUNTS ParameterArrayRowCount { get { return (OdbcAPI.PARAM_ARRAY_ROW_COUNTS)OdbcAPIManager.GetUInt16Data(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_PARAM_ARRAY_ROW_COUNTS); } }
+        public OdbcAPI.PARAM_ARRAY_ROW_COUNTS ParameterArrayRowCount { get { return (OdbcAPI.PARAM_ARRAY_ROW_COUNTS)OdbcAPIManager.GetUInt32Data(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_PARAM_ARRAY_ROW_COUNTS); } }
         public OdbcAPI.PARAM_ARRAY_SELECTS ParameterArraySelect { get { return (OdbcAPI.PARAM_ARRAY_SELECTS)OdbcAPIManager.GetUInt32Data(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_PARAM_ARRAY_SELECTS); } }
 
         public string RowUpdates { get { return OdbcAPIManager.GetStringData(_connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_ROW_UPDATES); } }

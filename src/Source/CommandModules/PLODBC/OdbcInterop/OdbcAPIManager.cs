@@ -134,7 +134,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 						StringBuilder colName = new StringBuilder(kMaxColumnNameLength);
 						OdbcAPI.SQL_DATA_TYPES dataType;
 						short colNameLength;
-						int precisionLength;
+						UIntPtr precisionLength;
 						short decimalDigits;
 						short nullable;
 						OdbcAPI.RETURNCODE rc = OdbcAPI.SQLDescribeColW(statementHandle, columnNo,
@@ -144,14 +144,14 @@ namespace ElmeTro.PLODBC.OdbcInterop
 
 						if ((short)rc == 0 || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 						{
-							var col = reader.Columns.Add(colName.ToString());
+							var col = reader.Columns.Add(reader.Columns.Contains(colName.ToString()) ? null : colName.ToString());
 							var colToRetrieve = colsToRetrieve.Add(conn, statementHandle, columnNo, colName.ToString(),
-																	dataType, precisionLength, decimalDigits,
+																	dataType, (int)precisionLength.ToUInt64(), decimalDigits,
 																	nullable, false, 1);
 							colToRetrieve.BindColumn(statementHandle);
 							col.DataType = colToRetrieve.NativeDataType;
-							columnNo++;
 						}
+						columnNo++;
 					} while (columnNo <= columnCount);
 
 					var list = new System.Collections.Generic.List<object>();

@@ -106,6 +106,9 @@ namespace ElmeTro.PLODBC.OdbcInterop
             strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_QUALIFIER_NAME);
             _catalogName = strTemp;
 
+            strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_TABLE_NAME);
+            _baseTableName = strTemp;
+
             strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_COLUMN_NAME);
             _baseColumnName = strTemp;
 
@@ -183,13 +186,13 @@ namespace ElmeTro.PLODBC.OdbcInterop
                 _actualColumnSizeTimesRows = _rowSize * _columnSize;
                 _dataBuffer = Marshal.AllocHGlobal(_actualColumnSizeTimesRows);
 
-                _dataBufferLength = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * _rowSize);
+                _dataBufferLength = Marshal.AllocHGlobal(IntPtr.Size * _rowSize);
                 _canBind = true; // we can bind direct to memory
             }
             else
             {
                 _dataBuffer = Marshal.AllocHGlobal(blobChunkSize);
-                _dataBufferLength = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)));
+                _dataBufferLength = Marshal.AllocHGlobal(IntPtr.Size);
 
                 Marshal.WriteInt32(_dataBufferLength, 0);
                 _canBind = false; // we cannot bind direct to memory
@@ -199,12 +202,12 @@ namespace ElmeTro.PLODBC.OdbcInterop
         private static int GetExtraColumnDataAsInteger(OdbcHandle statementHandle, short columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES colAttr)
         {
             OdbcAPI.RETURNCODE rc;
-            int val;
-            int len;
+            IntPtr val;
+            short len;
             rc = OdbcAPI.SQLColAttributeW(statementHandle, columnIndex, (short)colAttr, null, -3, out len, out val);
             if (rc.Equals(OdbcAPI.RETURNCODE.SUCCESS) || rc.Equals(OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
             {
-                return val;
+                return (int)val.ToInt64();
             }
             return -1;
         }
@@ -212,8 +215,8 @@ namespace ElmeTro.PLODBC.OdbcInterop
         private static string GetExtraColumnDataAsString(OdbcHandle statementHandle, short columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES colAttr)
         {
             OdbcAPI.RETURNCODE rc;
-            int val;
-            int len;
+            IntPtr val;
+            short len;
             var databuf = new StringBuilder(1000);
             rc = OdbcAPI.SQLColAttributeW(statementHandle, columnIndex, (short)colAttr, databuf, 1000, out len, out val);
             if (rc.Equals(OdbcAPI.RETURNCODE.SUCCESS) || rc.Equals(OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
@@ -380,7 +383,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
                 {
                     return Marshal.ReadInt32(_dataBufferLength);
                 }
-                return Marshal.ReadInt32(_dataBufferLength, (rowOffset - 1) * 4);
+                return Marshal.ReadInt32(_dataBufferLength, (rowOffset - 1) * IntPtr.Size);
             }
             return 0;
         }
