@@ -65,7 +65,7 @@ namespace ElmeTro.PLODBC
 		{
 			short SQLNumResultCols_ColumnCount;
 			ColumnDescriptorCollection columns = new ColumnDescriptorCollection();
-			bool supportsGetData = (((int)this.m_connection.DriverInfo.GetDataExtensions & 2) == 2);
+			bool supportsGetData = ((this.m_connection.DriverInfo.GetDataExtensions & OdbcAPI.GETDATA_EXTENSIONS.SQL_GD_ANY_ORDER) == OdbcAPI.GETDATA_EXTENSIONS.SQL_GD_ANY_ORDER);
 
 			OdbcAPI.SQLNumResultCols(statementHandle, out SQLNumResultCols_ColumnCount);
 			if (SQLNumResultCols_ColumnCount > 0)
@@ -164,8 +164,7 @@ namespace ElmeTro.PLODBC
 			{
 				if (!stmtHandle.IsClosed && !stmtHandle.IsInvalid)
 				{
-					// SQL_ATTR_ROW_ARRAY_SIZE
-					OdbcAPI.SQLSetStmtAttrW(stmtHandle, 27, (IntPtr)size, 0);
+					OdbcAPI.SQLSetStmtAttrW(stmtHandle, (int)OdbcAPI.STATEMENT_ATTRIBUTES.SQL_ATTR_ROW_ARRAY_SIZE, (IntPtr)size, 0);
 				}
 			}
 			catch (Exception)
@@ -231,8 +230,7 @@ namespace ElmeTro.PLODBC
 			set
 			{
 				//for 3.51 driver managers,the timeout is a connection attribute
-				// SQL_ATTR_CONNECTION_TIMEOUT
-				OdbcAPI.SQLSetConnectAttrW(this.m_connection.ConnectionHandle, 113, (IntPtr)value, -6);
+				OdbcAPI.SQLSetConnectAttrW(this.m_connection.ConnectionHandle, (ushort)OdbcAPI.CONNECTION_ATTRIBUTES.SQL_ATTR_CONNECTION_TIMEOUT, (IntPtr)value, OdbcAPI.SQL_IS_INTEGER);
 			}
 		}
 

@@ -137,7 +137,7 @@ namespace ElmeTro.PLODBC
             }
 
             // set connection timeout
-            OdbcAPI.SQLSetConnectAttrW(m_connectionHandle, 113, new System.IntPtr(CommandTimeout), -6);
+            OdbcAPI.SQLSetConnectAttrW(m_connectionHandle, (ushort)OdbcAPI.CONNECTION_ATTRIBUTES.SQL_ATTR_CONNECTION_TIMEOUT, new System.IntPtr(CommandTimeout), OdbcAPI.SQL_IS_INTEGER);
 
             if (!string.IsNullOrEmpty(Parameters.CurrentDB))
             {
@@ -308,15 +308,15 @@ namespace ElmeTro.PLODBC
 			        OdbcAPI.RETURNCODE retcode;
 			        if (hasCatalogSupport)
 			        {
-				        retcode = OdbcAPI.SQLTablesW(hstmt, "%", -3, "", 0, "", 0, null, 0);
+				        retcode = OdbcAPI.SQLTablesW(hstmt, "%", OdbcAPI.SQL_NTS, "", 0, "", 0, null, 0);
 				        if(retcode == OdbcAPI.RETURNCODE.ERROR)
-					        retcode = OdbcAPI.SQLTablesW(hstmt, "%", -3, null, -3, "%", -3, "", -3);
+					        retcode = OdbcAPI.SQLTablesW(hstmt, "%", OdbcAPI.SQL_NTS, null, OdbcAPI.SQL_NTS, "%", OdbcAPI.SQL_NTS, "", OdbcAPI.SQL_NTS);
 			        }
 			        else
 			        {
-				        retcode = OdbcAPI.SQLTablesW(hstmt, "", -3, "%", -3, "", -3, "", -3);
+				        retcode = OdbcAPI.SQLTablesW(hstmt, "", OdbcAPI.SQL_NTS, "%", OdbcAPI.SQL_NTS, "", OdbcAPI.SQL_NTS, "", OdbcAPI.SQL_NTS);
 				        if(retcode == OdbcAPI.RETURNCODE.ERROR)
-					        retcode = OdbcAPI.SQLTablesW(hstmt, null, -3, "%", -3, null, -3, null, -3);
+					        retcode = OdbcAPI.SQLTablesW(hstmt, null, OdbcAPI.SQL_NTS, "%", OdbcAPI.SQL_NTS, null, OdbcAPI.SQL_NTS, null, OdbcAPI.SQL_NTS);
 			        }
 			
 			        #region fix for Vertica: fallback for Vertica version <= 4.1
@@ -330,7 +330,7 @@ namespace ElmeTro.PLODBC
 			        }
 			        #endregion 
 			        if(retcode == OdbcAPI.RETURNCODE.ERROR)
-				        retcode = OdbcAPI.SQLTablesW(hstmt, null, -3, "%", -3, null, -3, null, -3);
+				        retcode = OdbcAPI.SQLTablesW(hstmt, null, OdbcAPI.SQL_NTS, "%", OdbcAPI.SQL_NTS, null, OdbcAPI.SQL_NTS, null, OdbcAPI.SQL_NTS);
 			
 			        if ((retcode == OdbcAPI.RETURNCODE.SUCCESS) || (retcode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
 			        {
@@ -392,7 +392,7 @@ namespace ElmeTro.PLODBC
                         }
                         else
                         {
-                            var retcode = OdbcAPI.SQLSetConnectAttrW(m_connectionHandle, 109, Marshal.StringToHGlobalUni(databaseName), -3);
+                            var retcode = OdbcAPI.SQLSetConnectAttrW(m_connectionHandle, (ushort)OdbcAPI.CONNECTION_ATTRIBUTES.SQL_ATTR_CURRENT_CATALOG, Marshal.StringToHGlobalUni(databaseName), OdbcAPI.SQL_NTS);
                             if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
                                 OdbcDiagnostic.PrintDiagnosticInformation(m_connectionHandle, retcode);
                         }
@@ -426,7 +426,7 @@ namespace ElmeTro.PLODBC
 
                     OdbcAPI.RETURNCODE retcode = OdbcAPI.RETURNCODE.INVALID_HANDLE;
                     if (!hstmt.IsInvalid && !hstmt.IsClosed)
-                        retcode = OdbcAPI.SQLExecDirectW(hstmt, sCommand, -3);
+                        retcode = OdbcAPI.SQLExecDirectW(hstmt, sCommand, OdbcAPI.SQL_NTS);
 
                     if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO) && (retcode != OdbcAPI.RETURNCODE.NO_DATA))
                         throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(hstmt, retcode));
@@ -460,7 +460,7 @@ namespace ElmeTro.PLODBC
                     if (m_currentCommand != null && m_currentCommand.CancelExcecute)
                         return null;
 
-                    OdbcAPI.RETURNCODE retcode = OdbcAPI.SQLExecDirectW(hstmt, sQuery, -3);
+                    OdbcAPI.RETURNCODE retcode = OdbcAPI.SQLExecDirectW(hstmt, sQuery, OdbcAPI.SQL_NTS);
                 
                     if ((retcode == OdbcAPI.RETURNCODE.SUCCESS) || (retcode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
                     {
@@ -506,9 +506,9 @@ namespace ElmeTro.PLODBC
                     OdbcAPI.RETURNCODE retcode;
 
                     if (string.IsNullOrEmpty(owner))
-                        retcode = OdbcAPI.SQLPrimaryKeysW(hstmt, null, 0, null, 0, TableName, -3);
+                        retcode = OdbcAPI.SQLPrimaryKeysW(hstmt, null, 0, null, 0, TableName, OdbcAPI.SQL_NTS);
                     else
-                        retcode = OdbcAPI.SQLPrimaryKeysW(hstmt, null, 0, owner, -3, TableName, -3);
+                        retcode = OdbcAPI.SQLPrimaryKeysW(hstmt, null, 0, owner, OdbcAPI.SQL_NTS, TableName, OdbcAPI.SQL_NTS);
 
                     if ((retcode == OdbcAPI.RETURNCODE.SUCCESS) || (retcode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)) 
                     {

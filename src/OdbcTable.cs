@@ -35,7 +35,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType == 1)
+                if (idx.IndexType == (byte)IndexType.PrimaryKey)
                 {
                     StringBuilder sCreate = new StringBuilder();
                     sCreate.Append("ALTER TABLE " + Parent.NameQuoted + "." + NameQuoted);
@@ -70,7 +70,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType == 1)
+                if (idx.IndexType == (byte)IndexType.PrimaryKey)
                 {
                     StringBuilder sDrop = new StringBuilder();
 
@@ -94,7 +94,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType == 2)
+                if (idx.IndexType == (byte)IndexType.ForeignKey)
                 {
                     StringBuilder sDrop = new StringBuilder();
 
@@ -118,7 +118,7 @@ namespace ElmeTro.PLODBC
             List<string> returnValue = new List<string>();
             foreach (OdbcIndex idx in m_itreecollIndexes)
             {
-                if (idx.IndexType == 2)
+                if (idx.IndexType == (byte)IndexType.ForeignKey)
                 {
                     StringBuilder sCreate = new StringBuilder();
                     sCreate.Append("ALTER TABLE " + Parent.NameQuoted + "." + NameQuoted);

@@ -91,12 +91,12 @@ namespace ElmeTro.PLODBC.OdbcInterop
 										 driverDescription, kStringBufferSize, ref SQLFetch,
 										 driverAttributes, kAttributesSize, ref SQLFetch2);
 				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, SQLFetch2 * 2);
-				if ((short)rc == 0 || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
+				if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 				{
 					result.Rows.Add(new object[] { driverDescription, attributes });
 					driverDescription = new StringBuilder(kStringBufferSize);
 				}
-			} while ((short)rc == 0 || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
+			} while (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
 			return result;
 		}
 
@@ -142,7 +142,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 															out dataType, out precisionLength,
 															out decimalDigits, out nullable);
 
-						if ((short)rc == 0 || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
+						if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 						{
 							var col = reader.Columns.Add(reader.Columns.Contains(colName.ToString()) ? null : colName.ToString());
 							var colToRetrieve = colsToRetrieve.Add(conn, statementHandle, columnNo, colName.ToString(),
@@ -163,7 +163,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 							return null;
 						}
 						returnCode = OdbcAPI.SQLFetch(statementHandle);
-						if ((short)returnCode == 0 || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
+						if (returnCode == OdbcAPI.RETURNCODE.SUCCESS || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 						{
 							list.Clear();
 							foreach (UnManagedColumnDescriptor col in colsToRetrieve.Columns.Values)
@@ -183,7 +183,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 							}
 							reader.Rows.Add(list.ToArray());
 						}
-					} while ((short)returnCode == 0 || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
+					} while (returnCode == OdbcAPI.RETURNCODE.SUCCESS || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
 					colsToRetrieve.Dispose();
 				}
 			}
@@ -201,11 +201,10 @@ namespace ElmeTro.PLODBC.OdbcInterop
 		/// </summary>
 		static internal OdbcHandle GetEnvironmentHandle()
 		{
-			const int kOdbcVersion3 = 3;
 			if (_envHandle == null || _envHandle.IsInvalid)
 			{
 				_envHandle = CreateEnvironmentHandle();
-				OdbcAPI.SQLSetEnvAttr(_envHandle, OdbcAPI.SQL_ATTR_ODBC_VERSION, new IntPtr(kOdbcVersion3), 0);
+				OdbcAPI.SQLSetEnvAttr(_envHandle, OdbcAPI.SQL_ATTR_ODBC_VERSION, new IntPtr(OdbcAPI.SQL_OV_ODBC3), 0);
 			}
 			return _envHandle;
 		}

@@ -437,7 +437,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
             {
                 if (_rowSize > 1)
                 {
-                    OdbcAPI.SQLSetPos(_statementHandle, rowOffset, 0, 0);
+                    OdbcAPI.SQLSetPos(_statementHandle, rowOffset, (ushort)OdbcAPI.POSITION_OPERATIONS.SQL_POSITION, (ushort)OdbcAPI.LOCKTYPES.SQL_LOCK_NO_CHANGE);
                 }
                 OdbcAPI.RETURNCODE rc;
                 rc = OdbcAPI.SQLGetData(_statementHandle, _columnIndex, CDataType, _dataBuffer, blobChunkSize, _dataBufferLength);
@@ -691,7 +691,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
                 OdbcAPI.RETURNCODE rc;
                 if (_rowSize > 1)
                 {
-                    rc = OdbcAPI.SQLSetPos(_statementHandle, rowOffset, 0, 0);
+                    rc = OdbcAPI.SQLSetPos(_statementHandle, rowOffset, (ushort)OdbcAPI.POSITION_OPERATIONS.SQL_POSITION, (ushort)OdbcAPI.LOCKTYPES.SQL_LOCK_NO_CHANGE);
                     try
                     {
                         OdbcDiagnostic.PrintDiagnosticInformation(_statementHandle, rc);
