@@ -16,7 +16,7 @@ namespace ElmeTro.PLODBC
 		private ushort _rowSize = 1000;
 		private int _rowLimit = -1;
 		private bool _allColumnsBound = true;
-		private volatile bool m_cancelExcecute = false;
+		private volatile bool m_cancelExecute = false;
 
 		public OdbcCommand(string sqlString, OdbcConnection connection)
 			: base()
@@ -63,12 +63,12 @@ namespace ElmeTro.PLODBC
 
 		private ColumnDescriptorCollection BindColumns(OdbcHandle statementHandle)
 		{
-			short SQLNumResultCols_ColumnCount;
+			short columnCount;
 			ColumnDescriptorCollection columns = new ColumnDescriptorCollection();
 			bool supportsGetData = ((this.m_connection.DriverInfo.GetDataExtensions & OdbcAPI.GETDATA_EXTENSIONS.SQL_GD_ANY_ORDER) == OdbcAPI.GETDATA_EXTENSIONS.SQL_GD_ANY_ORDER);
 
-			OdbcAPI.SQLNumResultCols(statementHandle, out SQLNumResultCols_ColumnCount);
-			if (SQLNumResultCols_ColumnCount > 0)
+			OdbcAPI.SQLNumResultCols(statementHandle, out columnCount);
+			if (columnCount > 0)
 			{
 				short columnIndex = 1;
 				bool hasVariableWidthColumns = false;
@@ -79,9 +79,9 @@ namespace ElmeTro.PLODBC
 					OdbcAPI.SQL_DATA_TYPES dataType;
 					UIntPtr columnSize;
 					short decimalDigits;
-					short isSQL_NULLABLE;
+					short nullable;
 					OdbcAPI.RETURNCODE rc = OdbcAPI.SQLDescribeColW(statementHandle, columnIndex, columnName, 1000,
-					out nameLength, out dataType, out columnSize, out decimalDigits, out isSQL_NULLABLE);
+					out nameLength, out dataType, out columnSize, out decimalDigits, out nullable);
 					if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 					{
 
@@ -113,20 +113,19 @@ namespace ElmeTro.PLODBC
 							}
 						}
 
-						UnManagedColumnDescriptor cd = columns.Add(this.m_connection, statementHandle, columnIndex, columnName.ToString(), dataType, (int)columnSize.ToUInt64(), decimalDigits, isSQL_NULLABLE, hasVariableWidthColumns, 1);
+						UnManagedColumnDescriptor cd = columns.Add(this.m_connection, statementHandle, columnIndex, columnName.ToString(), dataType, (int)columnSize.ToUInt64(), decimalDigits, nullable, hasVariableWidthColumns, 1);
 						cd.BindColumn(statementHandle);
 						this._allColumnsBound = this._allColumnsBound && cd.CanBind;
 					}
 					columnIndex++;
-				} while (columnIndex <= SQLNumResultCols_ColumnCount);
+				} while (columnIndex <= columnCount);
 			}
 			return columns;
 		}
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			OdbcConnection lockObject;
-			lock (lockObject = this.m_connection)
+			lock (this.m_connection)
 			{
 				this.dataReaderStmt = OdbcAPIManager.CreateStatementHandle(this.m_connection.ConnectionHandle);
 				OdbcAPI.RETURNCODE rc = OdbcAPI.RETURNCODE.INVALID_HANDLE;
@@ -138,7 +137,7 @@ namespace ElmeTro.PLODBC
 						rc = OdbcAPI.SQLExecDirectW(this.dataReaderStmt, this.CommandText, OdbcAPI.SQL_NTS);
 					}
 					if (rc != OdbcAPI.RETURNCODE.SUCCESS && rc != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO && rc != OdbcAPI.RETURNCODE.NO_DATA)
-						throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(this.dataReaderStmt, rc));
+						throw new OdbcException(OdbcDiagnostic.GetDiagnosticMessage(this.dataReaderStmt, rc));
 				}
 				catch (OdbcException)
 				{
@@ -149,10 +148,7 @@ namespace ElmeTro.PLODBC
 				if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO || rc == OdbcAPI.RETURNCODE.NO_DATA)
 				{
 					ColumnDescriptorCollection columnsCollection = this.BindColumns(this.dataReaderStmt);
-					OdbcDataReader reader = new OdbcDataReader(this.dataReaderStmt, columnsCollection, this._rowSize);
-					{
-						return reader;
-					}
+					return new OdbcDataReader(this.dataReaderStmt, columnsCollection, this._rowSize);
 				}
 			}
 			return null;
@@ -179,15 +175,15 @@ namespace ElmeTro.PLODBC
 			set { this._rowLimit = value; }
 		}
 
-		internal bool CancelExcecute
+		internal bool CancelExecute
 		{
-			get { return this.m_cancelExcecute; }
-			set { this.m_cancelExcecute = value; }
+			get { return this.m_cancelExecute; }
+			set { this.m_cancelExecute = value; }
 		}
 
 		public override void Cancel()
 		{
-			this.m_cancelExcecute = true;
+			this.m_cancelExecute = true;
 			OdbcAPI.RETURNCODE rc;
 			OdbcHandle statementHandle = (this.dataReaderStmt != null && !this.dataReaderStmt.IsClosed) ? this.dataReaderStmt : this.m_connection.StatementHandle;
 			if (statementHandle != null && !statementHandle.IsClosed && !statementHandle.IsInvalid)
@@ -195,7 +191,7 @@ namespace ElmeTro.PLODBC
 				rc = OdbcAPI.SQLCancel(statementHandle);
 				if ((rc != OdbcAPI.RETURNCODE.SUCCESS) && (rc != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
 				{
-					OdbcDiagnostic.PrintDiagnosticInformation(this.m_connection.ConnectionHandle, rc);
+					OdbcDiagnostic.GetDiagnosticMessage(this.m_connection.ConnectionHandle, rc);
 				}
 			}
 		}

@@ -222,7 +222,7 @@ namespace ElmeTro.PLODBC
                 Message = string.Empty;
                 if (!bResult)
                 {
-                    Message = OdbcDiagnostic.PrintDiagnosticInformation(m_connectionHandle, OdbcAPI.RETURNCODE.ERROR);
+                    Message = OdbcDiagnostic.GetDiagnosticMessage(m_connectionHandle, OdbcAPI.RETURNCODE.ERROR);
                 }
                 else
                 {
@@ -394,7 +394,7 @@ namespace ElmeTro.PLODBC
                         {
                             var retcode = OdbcAPI.SQLSetConnectAttrW(m_connectionHandle, (ushort)OdbcAPI.CONNECTION_ATTRIBUTES.SQL_ATTR_CURRENT_CATALOG, Marshal.StringToHGlobalUni(databaseName), OdbcAPI.SQL_NTS);
                             if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
-                                OdbcDiagnostic.PrintDiagnosticInformation(m_connectionHandle, retcode);
+                                OdbcDiagnostic.GetDiagnosticMessage(m_connectionHandle, retcode);
                         }
                     }
                     catch
@@ -421,7 +421,7 @@ namespace ElmeTro.PLODBC
                 m_statementHandle = hstmt;
                 try
                 {
-                    if (m_currentCommand != null && m_currentCommand.CancelExcecute)
+                    if (m_currentCommand != null && m_currentCommand.CancelExecute)
                         return;
 
                     OdbcAPI.RETURNCODE retcode = OdbcAPI.RETURNCODE.INVALID_HANDLE;
@@ -429,7 +429,7 @@ namespace ElmeTro.PLODBC
                         retcode = OdbcAPI.SQLExecDirectW(hstmt, sCommand, OdbcAPI.SQL_NTS);
 
                     if ((retcode != OdbcAPI.RETURNCODE.SUCCESS) && (retcode != OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO) && (retcode != OdbcAPI.RETURNCODE.NO_DATA))
-                        throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(hstmt, retcode));
+                        throw new OdbcException(OdbcDiagnostic.GetDiagnosticMessage(hstmt, retcode));
 
                 }
                 finally
@@ -457,7 +457,7 @@ namespace ElmeTro.PLODBC
                 m_statementHandle = hstmt;
                 try
                 {
-                    if (m_currentCommand != null && m_currentCommand.CancelExcecute)
+                    if (m_currentCommand != null && m_currentCommand.CancelExecute)
                         return null;
 
                     OdbcAPI.RETURNCODE retcode = OdbcAPI.SQLExecDirectW(hstmt, sQuery, OdbcAPI.SQL_NTS);
@@ -467,7 +467,7 @@ namespace ElmeTro.PLODBC
                         return OdbcAPIManager.ObtainResultSet(this, hstmt, "ResultSet", null);
                     }
                     else if (retcode != OdbcAPI.RETURNCODE.NO_DATA)
-                        throw new OdbcException(OdbcDiagnostic.PrintDiagnosticInformation(hstmt, retcode));
+                        throw new OdbcException(OdbcDiagnostic.GetDiagnosticMessage(hstmt, retcode));
                 }
                 finally
                 {

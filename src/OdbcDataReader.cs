@@ -28,14 +28,14 @@ namespace ElmeTro.PLODBC
         //is checked against _currentRecord which is 1 when Read is called
         //for the first time.
 
-        IntPtr _rowSizeBuffer;
+        IntPtr _rowsFetchedBuffer;
 
         internal OdbcDataReader(OdbcHandle stmtHandle, ColumnDescriptorCollection columnData, int rowSize)
         {
             _statementHandle = stmtHandle;
             _columnData = columnData;
             _rowSize = rowSize;
-            _rowSizeBuffer = Marshal.AllocHGlobal(IntPtr.Size);
+            _rowsFetchedBuffer = Marshal.AllocHGlobal(IntPtr.Size);
         }
         public override void Close()
         {
@@ -250,7 +250,7 @@ namespace ElmeTro.PLODBC
                 {
                     //Set for the actual rows fetched
                     OdbcAPI.SQLSetStmtAttrW(stmtHandle,
-                       (int)OdbcAPI.STATEMENT_ATTRIBUTES.SQL_ATTR_ROWS_FETCHED_PTR, _rowSizeBuffer, 0);
+                       (int)OdbcAPI.STATEMENT_ATTRIBUTES.SQL_ATTR_ROWS_FETCHED_PTR, _rowsFetchedBuffer, 0);
                 }
             }
             catch (Exception) { }
@@ -260,7 +260,7 @@ namespace ElmeTro.PLODBC
             get
             {
                 byte[] bytes = new byte[sizeof(ushort)];
-                Marshal.Copy(_rowSizeBuffer, bytes, 0, 2);
+                Marshal.Copy(_rowsFetchedBuffer, bytes, 0, 2);
                 return bytes.Length > 0 ? BitConverter.ToUInt16(bytes, 0) : (ushort)0;
             }
         }
@@ -271,7 +271,7 @@ namespace ElmeTro.PLODBC
         void Free()
         {
             //Need to free the unmanaged buffer!
-            Marshal.FreeHGlobal(_rowSizeBuffer);
+            Marshal.FreeHGlobal(_rowsFetchedBuffer);
             _columnData.Dispose();
             _columnData.Columns.Clear();
             _statementHandle.Dispose();

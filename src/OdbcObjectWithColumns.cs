@@ -9,7 +9,7 @@ namespace ElmeTro.PLODBC
 {
 	public class OdbcObjectWithColumns : ObjectWithColumns
 	{
-		protected DictionaryList m_itreecollIndexes;
+		protected DictionaryList m_indexes;
 		private NumberFormatInfo numFormatInfo;
 
 		public OdbcObjectWithColumns() : base()
@@ -20,7 +20,7 @@ namespace ElmeTro.PLODBC
 		}
 		public DictionaryList Indexes
 		{
-			get { return m_itreecollIndexes; }
+			get { return m_indexes; }
 		}
 		
 		public override bool CheckCustomFilter(string filterText, out string errorMessage)
@@ -259,7 +259,7 @@ namespace ElmeTro.PLODBC
 		public override void OnCreated()
 		{
 			//Create an index collection
-			m_itreecollIndexes = new DictionaryList(SQLObject.Index, true);
+			m_indexes = new DictionaryList(SQLObject.Index, true);
 			base.OnCreated();
 		}
 	}

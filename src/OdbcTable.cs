@@ -33,7 +33,7 @@ namespace ElmeTro.PLODBC
         public override List<string> ScriptCreatePrimaryKeyIndexes()
         {
             List<string> returnValue = new List<string>();
-            foreach (OdbcIndex idx in m_itreecollIndexes)
+            foreach (OdbcIndex idx in m_indexes)
             {
                 if (idx.IndexType == (byte)IndexType.PrimaryKey)
                 {
@@ -68,7 +68,7 @@ namespace ElmeTro.PLODBC
         public override List<string> ScriptDropPrimaryKeyIndexes()
         {
             List<string> returnValue = new List<string>();
-            foreach (OdbcIndex idx in m_itreecollIndexes)
+            foreach (OdbcIndex idx in m_indexes)
             {
                 if (idx.IndexType == (byte)IndexType.PrimaryKey)
                 {
@@ -92,7 +92,7 @@ namespace ElmeTro.PLODBC
         public override List<string> ScriptDisableForeignKeys()
         {
             List<string> returnValue = new List<string>();
-            foreach (OdbcIndex idx in m_itreecollIndexes)
+            foreach (OdbcIndex idx in m_indexes)
             {
                 if (idx.IndexType == (byte)IndexType.ForeignKey)
                 {
@@ -116,7 +116,7 @@ namespace ElmeTro.PLODBC
         public override List<string> ScriptEnableForeignKeys()
         {
             List<string> returnValue = new List<string>();
-            foreach (OdbcIndex idx in m_itreecollIndexes)
+            foreach (OdbcIndex idx in m_indexes)
             {
                 if (idx.IndexType == (byte)IndexType.ForeignKey)
                 {

@@ -36,7 +36,7 @@ namespace ElmeTro.PLODBC
             protected override DbConnection DbConnection
             {
                 get {
-                    return (DbConnection)(object)m_server.Connection.Connection;
+                    return (DbConnection)m_server.Connection.Connection;
                 }
             }
 
@@ -90,18 +90,18 @@ namespace ElmeTro.PLODBC
                 if (m_Database == null)
                 {
                     string currentDB = Connection.Parameters.CurrentDB.ToUpperInvariant();
-                    string currentDBnox = string.Empty;
-                    bool currentDBIsMsA = currentDB.Contains(".MDB") || currentDB.Contains(".ACCDB") ||
-                                          currentDB.Contains(".MDA") || currentDB.Contains(".ACCDA");
-                    if (currentDBIsMsA)
-                        currentDBnox = currentDB.Substring(0, currentDB.LastIndexOf('.'));
+                    string currentDBWithoutExtension = string.Empty;
+                    bool currentDBIsAccessFile = currentDB.Contains(".MDB") || currentDB.Contains(".ACCDB") ||
+                                                 currentDB.Contains(".MDA") || currentDB.Contains(".ACCDA");
+                    if (currentDBIsAccessFile)
+                        currentDBWithoutExtension = currentDB.Substring(0, currentDB.LastIndexOf('.'));
 
                     string[] dbsList = Connection.GetDBsList();
                     foreach (string db in dbsList)
                     {
                         string dbu = db.ToUpperInvariant();
                         if (currentDB == dbu ||
-                            (currentDBIsMsA && currentDBnox == dbu))
+                            (currentDBIsAccessFile && currentDBWithoutExtension == dbu))
                         {
                             CreateDatabaseObject(db);
                             return m_Database;

@@ -1255,7 +1255,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
         static internal extern OdbcAPI.RETURNCODE SQLCancel(OdbcHandle statementHandle);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLGetInfoW", CharSet = CharSet.Unicode)]
-        static internal extern OdbcAPI.RETURNCODE SQLGetInfoW(OdbcHandle ConnectionHandle, GETINFOFLAGS infoType, Byte[] infoValuePtr, short ubfferLength, ref short infoValuePtrLength);
+        static internal extern OdbcAPI.RETURNCODE SQLGetInfoW(OdbcHandle ConnectionHandle, GETINFOFLAGS infoType, Byte[] infoValuePtr, short bufferLength, ref short infoValuePtrLength);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLDriverConnectW", CharSet = CharSet.Unicode)]
         static internal extern OdbcAPI.RETURNCODE SQLDriverConnectW(OdbcHandle hdbc, IntPtr windowHandle, string szConnStrIn, short cbConnStrIn, StringBuilder szConnStrOut, short cbConnStrOutMax, out short pcbConnStrOut, DRIVER_COMPLETION_MODES fDriverCompletion);
@@ -1333,7 +1333,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
         static internal extern OdbcAPI.RETURNCODE SQLDescribeColW(OdbcHandle StatementHandle, Int16 ColumnNumber, StringBuilder ColumnName, Int16 BufferLength, out Int16 NameLengthPtr, out OdbcAPI.SQL_DATA_TYPES DataTypePtr, out UIntPtr ColumnSizePtr, out Int16 DecimalDigitsPtr, out Int16 NullablePtr);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLColAttributeW", CharSet = CharSet.Unicode)]
-        static internal extern OdbcAPI.RETURNCODE SQLColAttributeW(OdbcHandle StatementHandle, Int16 ColumnNumber, Int16 FeildIdentifier, StringBuilder charData, Int16 BufferLength, out Int16 charDataLength, out IntPtr NumericData);
+        static internal extern OdbcAPI.RETURNCODE SQLColAttributeW(OdbcHandle StatementHandle, Int16 ColumnNumber, Int16 FieldIdentifier, StringBuilder charData, Int16 BufferLength, out Int16 charDataLength, out IntPtr NumericData);
 
         [DllImport("odbc32.dll", EntryPoint = "SQLFetch", CharSet = CharSet.Unicode)]
         static internal extern OdbcAPI.RETURNCODE SQLFetch(OdbcHandle StatementHandle);

@@ -80,17 +80,16 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			result.Columns.Add("DriverAttributes", typeof(System.String));
 			StringBuilder driverDescription = new StringBuilder(kStringBufferSize);
 			byte[] driverAttributes = new byte[kStringBufferSize];
-			short SQLFetch = 0;
-			short SQLFetch2 = 0;
+			short driverDescriptionLength = 0;
+			short driverAttributesLength = 0;
 			OdbcAPI.RETURNCODE rc;
 			do
 			{
-				const int kAttributesSize = kStringBufferSize;
 				rc = OdbcAPI.SQLDriversW(GetEnvironmentHandle(),
 							  OdbcAPI.SQL_FETCH_NEXT,
-										 driverDescription, kStringBufferSize, ref SQLFetch,
-										 driverAttributes, kAttributesSize, ref SQLFetch2);
-				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, SQLFetch2 * 2);
+										 driverDescription, kStringBufferSize, ref driverDescriptionLength,
+										 driverAttributes, kStringBufferSize, ref driverAttributesLength);
+				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, driverAttributesLength * 2);
 				if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 				{
 					result.Rows.Add(new object[] { driverDescription, attributes });
@@ -115,8 +114,8 @@ namespace ElmeTro.PLODBC.OdbcInterop
 		static internal DataTable ObtainResultSet(OdbcConnection conn, OdbcHandle statementHandle, string tableName, ICommandProgress progress = null)
 		{
 			const int kMaxColumnNameLength = 1000;
-			var reader = new DataTable();
-			reader.TableName = tableName;
+			var table = new DataTable();
+			table.TableName = tableName;
 			short columnCount;
 			OdbcAPI.SQLNumResultCols(statementHandle, out columnCount);
 			try
@@ -144,7 +143,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 
 						if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 						{
-							var col = reader.Columns.Add(reader.Columns.Contains(colName.ToString()) ? null : colName.ToString());
+							var col = table.Columns.Add(table.Columns.Contains(colName.ToString()) ? null : colName.ToString());
 							var colToRetrieve = colsToRetrieve.Add(conn, statementHandle, columnNo, colName.ToString(),
 																	dataType, (int)precisionLength.ToUInt64(), decimalDigits,
 																	nullable, false, 1);
@@ -154,7 +153,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 						columnNo++;
 					} while (columnNo <= columnCount);
 
-					var list = new System.Collections.Generic.List<object>();
+					var list = new List<object>();
 					OdbcAPI.RETURNCODE returnCode;
 					do
 					{
@@ -181,7 +180,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 									list.Add(col.GetBufferDataAsString(1));
 								}
 							}
-							reader.Rows.Add(list.ToArray());
+							table.Rows.Add(list.ToArray());
 						}
 					} while (returnCode == OdbcAPI.RETURNCODE.SUCCESS || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
 					colsToRetrieve.Dispose();
@@ -191,7 +190,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			{
 				OdbcAPI.SQLCloseCursor(statementHandle);
 			}
-			return reader;
+			return table;
 		}
 
 		/// <summary>
@@ -283,7 +282,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			lock (_envHandle)
 			{
 				rc = OdbcAPI.SQLDisconnect(connectionHandle);
-				OdbcDiagnostic.PrintDiagnosticInformation(connectionHandle, rc);
+				OdbcDiagnostic.GetDiagnosticMessage(connectionHandle, rc);
 			}
 			return (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
 		}

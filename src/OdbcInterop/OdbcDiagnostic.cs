@@ -14,17 +14,16 @@ namespace ElmeTro.PLODBC.OdbcInterop
 		/// multiple errors and not just a single error(this routine only fetches the first one).
 		/// </summary>
 		/// <param name="handle"></param>
-		internal static String PrintDiagnosticInformation(OdbcHandle handle, OdbcAPI.RETURNCODE code)
+		internal static String GetDiagnosticMessage(OdbcHandle handle, OdbcAPI.RETURNCODE code)
 		{
 			System.Text.StringBuilder szState = new System.Text.StringBuilder();
 			System.Text.StringBuilder szMessageBuffer = new System.Text.StringBuilder(5000);
 			short bufferLength = 5000;
 			Int32 nativeError = 0;
 			Int16 textLength = 0;
-            Int16 rowNumber = 1;
+            Int16 recordNumber = 1;
 
-			OdbcAPI.RETURNCODE rc = OdbcAPI.RETURNCODE.INVALID_HANDLE;
-			rc = OdbcAPI.SQLGetDiagRecW(handle.HandleType, handle, rowNumber, szState, out nativeError, szMessageBuffer, bufferLength, out textLength);
+			OdbcAPI.RETURNCODE rc = OdbcAPI.SQLGetDiagRecW(handle.HandleType, handle, recordNumber, szState, out nativeError, szMessageBuffer, bufferLength, out textLength);
 			
 			if (!rc.Equals(OdbcAPI.RETURNCODE.SUCCESS) && !rc.Equals(OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
 			{
@@ -32,14 +31,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			}
 			else
 			{
-				if (code.Equals(OdbcAPI.RETURNCODE.ERROR))
-				{
-					return szMessageBuffer.ToString();
-				}
-				else
-				{
-                    return szMessageBuffer.ToString();
-				}
+				return szMessageBuffer.ToString();
 			}
 		}
 	}

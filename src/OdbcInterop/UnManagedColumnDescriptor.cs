@@ -87,30 +87,19 @@ namespace ElmeTro.PLODBC.OdbcInterop
                 _unicodeEnabled = true;
             }
 
-            int temp = GetExtraColumnDataAsInteger(statementHandle, columnIndex,
-                                                   OdbcAPI.SQL_COLUMN_ATTRIBUTES.
-                                                       SQL_COLUMN_AUTO_INCREMENT);
-            _autoincrement = Convert.ToBoolean(temp);
+            _autoincrement = Convert.ToBoolean(GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_AUTO_INCREMENT));
 
-            temp = GetExtraColumnDataAsInteger(statementHandle, columnIndex,
-                                               OdbcAPI.SQL_COLUMN_ATTRIBUTES.
-                                                   SQL_DESC_PRECISION);
-            _precision = temp;
+            _precision = GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_PRECISION);
 
-            temp = GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_SCALE);
-            _scale = temp;
+            _scale = GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_SCALE);
 
-            var strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_OWNER_NAME);
-            _schemaName = strTemp;
+            _schemaName = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_OWNER_NAME);
 
-            strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_QUALIFIER_NAME);
-            _catalogName = strTemp;
+            _catalogName = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_QUALIFIER_NAME);
 
-            strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_TABLE_NAME);
-            _baseTableName = strTemp;
+            _baseTableName = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_TABLE_NAME);
 
-            strTemp = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_COLUMN_NAME);
-            _baseColumnName = strTemp;
+            _baseColumnName = GetExtraColumnDataAsString(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_DESC_BASE_COLUMN_NAME);
 
             if (String.IsNullOrEmpty(_baseColumnName))
             {
@@ -119,8 +108,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 
             _rowVersion = false;
 
-            temp = GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_UPDATABLE);
-            _isReadOnly = !Convert.ToBoolean(temp);
+            _isReadOnly = !Convert.ToBoolean(GetExtraColumnDataAsInteger(statementHandle, columnIndex, OdbcAPI.SQL_COLUMN_ATTRIBUTES.SQL_COLUMN_UPDATABLE));
 
 
             if ((columnSize < 32767) &&
@@ -694,7 +682,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
                     rc = OdbcAPI.SQLSetPos(_statementHandle, rowOffset, (ushort)OdbcAPI.POSITION_OPERATIONS.SQL_POSITION, (ushort)OdbcAPI.LOCKTYPES.SQL_LOCK_NO_CHANGE);
                     try
                     {
-                        OdbcDiagnostic.PrintDiagnosticInformation(_statementHandle, rc);
+                        OdbcDiagnostic.GetDiagnosticMessage(_statementHandle, rc);
                     }
                     catch (Exception) // could reach here when rowcount = 1
                     {
