@@ -158,8 +158,7 @@ namespace ElmeTro.PLODBC
                         || column.SqlDataType.Equals(OdbcAPI.SQL_DATA_TYPES.SQL_TYPE_DATE))
                     )
                     {
-                        DateTime dt = date.Value;
-                        return dt.ToShortDateString();
+                        return date.Value.ToShortDateString();
                     }
                     //This is a timestamp column, so output ony time portion.
                     else if ((column.SqlDataType.Equals(OdbcAPI.SQL_DATA_TYPES.SQL_TIME))

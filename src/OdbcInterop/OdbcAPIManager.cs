@@ -63,13 +63,10 @@ namespace ElmeTro.PLODBC.OdbcInterop
 	{
 		static public string GetVersion()
 		{
-			string version;
-			OdbcHandle connectionHandle = CreateConnectionHandle();
-			using (connectionHandle)
+			using (OdbcHandle connectionHandle = CreateConnectionHandle())
 			{
-				version = GetStringData(connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_ODBC_VER);
+				return GetStringData(connectionHandle, OdbcAPI.GETINFOFLAGS.SQL_ODBC_VER);
 			}
-			return version;
 		}
 
 		static public DataTable GetDrivers()
