@@ -99,9 +99,9 @@ namespace ElmeTro.PLODBC
                     string[] dbsList = Connection.GetDBsList();
                     foreach (string db in dbsList)
                     {
-                        string dbu = db.ToUpperInvariant();
-                        if (currentDB == dbu ||
-                            (currentDBIsAccessFile && currentDBWithoutExtension == dbu))
+                        string dbUpper = db.ToUpperInvariant();
+                        if (currentDB == dbUpper ||
+                            (currentDBIsAccessFile && currentDBWithoutExtension == dbUpper))
                         {
                             CreateDatabaseObject(db);
                             return m_Database;

@@ -434,7 +434,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
                 {
                     return null;
                 }
-                var buf2 = new Byte[BlobDataBufferLength];
+                var blob = new Byte[BlobDataBufferLength];
                 // SQL_SUCCESS if read ok - SQL_NO_DATA if no more data
                 while (rc.Equals(OdbcAPI.RETURNCODE.SUCCESS) || rc.Equals(OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO))
                 {
@@ -444,11 +444,11 @@ namespace ElmeTro.PLODBC.OdbcInterop
                         currentLen = BlobDataBufferLength;
                     }
 
-                    Marshal.Copy(_dataBuffer, buf2, i, currentLen);
+                    Marshal.Copy(_dataBuffer, blob, i, currentLen);
                     i = i + blobChunkSize;
                     rc = OdbcAPI.SQLGetData(_statementHandle, _columnIndex, CDataType, _dataBuffer, blobChunkSize, _dataBufferLength);
                 }
-                return buf2;
+                return blob;
             }
             return null;
         }
@@ -708,12 +708,12 @@ namespace ElmeTro.PLODBC.OdbcInterop
                     var buf = new byte[currentLen];
                     Marshal.Copy(_dataBuffer, buf, 0, currentLen);
 
-                    string retVal1 = _unicodeEnabled ? Encoding.Unicode.GetString(buf) : Encoding.Default.GetString(buf);
-                    if (retVal1.IndexOf('\0') > 0)
+                    string chunk = _unicodeEnabled ? Encoding.Unicode.GetString(buf) : Encoding.Default.GetString(buf);
+                    if (chunk.IndexOf('\0') > 0)
                     {
-                        retVal1 = retVal1.Substring(0, retVal1.IndexOf('\0'));
+                        chunk = chunk.Substring(0, chunk.IndexOf('\0'));
                     }
-                    databuf.Append(retVal1);
+                    databuf.Append(chunk);
                     rc = OdbcAPI.SQLGetData(_statementHandle, _columnIndex, CDataType, _dataBuffer, blobChunkSize, _dataBufferLength);
                 }
                 return databuf.ToString();
