@@ -88,7 +88,8 @@ namespace ElmeTro.PLODBC
         /// </summary>
         public override void Connect()
         {
-            connect();
+            if (!connect())
+                throw new OdbcException(OdbcDiagnostic.GetDiagnosticMessage(m_connectionHandle, OdbcAPI.RETURNCODE.ERROR));
         }
 
         /// <summary>

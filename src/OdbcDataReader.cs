@@ -168,7 +168,7 @@ namespace ElmeTro.PLODBC
                     }
                 }
 
-                return date;
+                return (object)date ?? DBNull.Value;
             }
             else if (column.NativeDataType.Equals(typeof(bool)))
                 return column.GetBufferDataAsBool(_currentRecord);

@@ -76,7 +76,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			result.Columns.Add("DriverDescription", typeof(System.String));
 			result.Columns.Add("DriverAttributes", typeof(System.String));
 			StringBuilder driverDescription = new StringBuilder(kStringBufferSize);
-			byte[] driverAttributes = new byte[kStringBufferSize];
+			byte[] driverAttributes = new byte[kStringBufferSize * 2];
 			short driverDescriptionLength = 0;
 			short driverAttributesLength = 0;
 			OdbcAPI.RETURNCODE rc;
@@ -86,7 +86,7 @@ namespace ElmeTro.PLODBC.OdbcInterop
 							  OdbcAPI.SQL_FETCH_NEXT,
 										 driverDescription, kStringBufferSize, ref driverDescriptionLength,
 										 driverAttributes, kStringBufferSize, ref driverAttributesLength);
-				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, driverAttributesLength * 2);
+				string attributes = Encoding.Unicode.GetString(driverAttributes, 0, Math.Min(driverAttributesLength * 2, driverAttributes.Length));
 				if (rc == OdbcAPI.RETURNCODE.SUCCESS || rc == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO)
 				{
 					result.Rows.Add(new object[] { driverDescription, attributes });
@@ -99,8 +99,10 @@ namespace ElmeTro.PLODBC.OdbcInterop
 		static public bool IsDriverInstalled(string driverName)
 		{
 			string key = string.Format(@"SOFTWARE\ODBC\ODBCINST.INI\{0}", driverName);
-			var driver = Registry.LocalMachine.OpenSubKey(key);
-			return driver != null;
+			using (var driver = Registry.LocalMachine.OpenSubKey(key))
+			{
+				return driver != null;
+			}
 		}
 
 		static public bool CreateDataSource(string driver, string attributes, OdbcAPI.CONFIG_DATA_SOURCE_REQUEST_FLAGS flags)
@@ -115,12 +117,12 @@ namespace ElmeTro.PLODBC.OdbcInterop
 			table.TableName = tableName;
 			short columnCount;
 			OdbcAPI.SQLNumResultCols(statementHandle, out columnCount);
+			var colsToRetrieve = new ColumnDescriptorCollection();
 			try
 			{
 				if (columnCount > 0)
 				{
 					short columnNo = 1;
-					var colsToRetrieve = new ColumnDescriptorCollection();
 					do
 					{
 						if (progress != null && progress.IsCancellationRequested)
@@ -180,11 +182,11 @@ namespace ElmeTro.PLODBC.OdbcInterop
 							table.Rows.Add(list.ToArray());
 						}
 					} while (returnCode == OdbcAPI.RETURNCODE.SUCCESS || returnCode == OdbcAPI.RETURNCODE.SUCCESS_WITH_INFO);
-					colsToRetrieve.Dispose();
 				}
 			}
 			finally
 			{
+				colsToRetrieve.Dispose();
 				OdbcAPI.SQLCloseCursor(statementHandle);
 			}
 			return table;
